@@ -34,6 +34,11 @@ public static class Scene {
 		return component;
 	}
 
+	/// <summary>Whether the object is still in the scene, not yet destroyed.</summary>
+	public static bool Alive (GameObject gameObject) {
+		return Array.IndexOf(Object.FindObjectsOfType(typeof(Transform)), gameObject.transform) >= 0;
+	}
+
 	/// <summary>A creature's prefab; the thrown ones have a Rigidbody2D.</summary>
 	public static GameObject Creature (Type script) {
 		GameObject prefab = Engine.Prefab(script.Name);
@@ -108,7 +113,7 @@ public static class Program {
 				creature.SendMessage("OnMouseDown");
 				Engine.Frame();
 				Time.timeScale = 1;
-				Console.WriteLine("        paused, tap {0}: score {1} -> {2}, still there: {3}", creature.name, score, ControlPlayer.score, Array.IndexOf(Object.FindObjectsOfType(typeof(Transform)), creature.transform) >= 0);
+				Console.WriteLine("        paused, tap {0}: score {1} -> {2}, still there: {3}", creature.name, score, ControlPlayer.score, Scene.Alive(creature));
 				continue;
 			}
 			creature.SendMessage("OnMouseDown");

@@ -10,10 +10,6 @@ public class GameTests {
 		return (GameObject)Object.Instantiate(Scene.Creature(creature), new Vector3(x, y, 0), Quaternion.identity);
 	}
 
-	static bool Alive (GameObject gameObject) {
-		return Array.IndexOf(Object.FindObjectsOfType(typeof(Transform)), gameObject.transform) >= 0;
-	}
-
 	static List<Transform> Named (string name) {
 		List<Transform> found = new List<Transform>();
 		foreach (Transform transform in Object.FindObjectsOfType(typeof(Transform))) {
@@ -52,8 +48,8 @@ public class GameTests {
 		Assert.InRange(left.transform.position.x, 0.4f, 2.1f);
 		Assert.InRange(right.transform.position.x, -2.1f, -0.4f);
 		Engine.Play(3);
-		Assert.False(Alive(left));
-		Assert.False(Alive(right));
+		Assert.False(Scene.Alive(left));
+		Assert.False(Scene.Alive(right));
 
 		GameObject ghost = Spawn(typeof(Left_Goast), 2, 2);
 		Engine.Frame();
@@ -61,12 +57,12 @@ public class GameTests {
 		ghost.SendMessage("OnMouseDown");
 		Engine.Frame();
 		Time.timeScale = 1;
-		Assert.True(Alive(ghost));
+		Assert.True(Scene.Alive(ghost));
 		Assert.Equal(0, ControlPlayer.score);
 		Vector3 at = ghost.transform.position;
 		ghost.SendMessage("OnMouseDown");
 		Engine.Frame();
-		Assert.False(Alive(ghost));
+		Assert.False(Scene.Alive(ghost));
 		Assert.Equal(300, ControlPlayer.score);
 		Assert.Equal(at, Named("ScreenScore(Clone)")[0].position);
 		Assert.Equal(at, Named("star(Clone)")[0].position);
@@ -81,10 +77,10 @@ public class GameTests {
 		witch.SendMessage("OnMouseDown");
 		witch.SendMessage("OnMouseDown");
 		Engine.Play(1.9f);
-		Assert.True(Alive(witch));
+		Assert.True(Scene.Alive(witch));
 		Assert.Equal(400, ControlPlayer.score);
 		Engine.Play(1.7f);
-		Assert.False(Alive(witch));
+		Assert.False(Scene.Alive(witch));
 	}
 
 	[Fact]
@@ -97,8 +93,8 @@ public class GameTests {
 			Assert.InRange(gameObject.transform.position.y, 0.5f, 1.3f);
 		}
 		Engine.Play(2);
-		Assert.False(Alive(thrown[0]));
-		Assert.False(Alive(thrown[1]));
+		Assert.False(Scene.Alive(thrown[0]));
+		Assert.False(Scene.Alive(thrown[1]));
 
 		GameObject panpkin = Spawn(typeof(Panpkin), 0, 0);
 		GameObject bom = Spawn(typeof(Bom), 0, 0);
@@ -109,7 +105,7 @@ public class GameTests {
 		Engine.Frame();
 		Assert.Equal(100, ControlPlayer.score);
 		Assert.Equal(0, Bom.checkshake);
-		Assert.False(Alive(bom));
+		Assert.False(Scene.Alive(bom));
 		Assert.Equal(2, Named("ScreenScore(Clone)").Count);
 		Assert.Single(Named("ScreenScore1(Clone)"));
 	}
@@ -124,9 +120,9 @@ public class GameTests {
 		Assert.Equal(2, spider.transform.position.y, 0.1f);
 		Engine.Play(1.3f);
 		Assert.Equal(-2, zombie.transform.position.y, 0.1f);
-		Assert.False(Alive(spider));
+		Assert.False(Scene.Alive(spider));
 		Engine.Play(1.1f);
-		Assert.False(Alive(zombie));
+		Assert.False(Scene.Alive(zombie));
 
 		zombie = Spawn(typeof(Zombie_Up), -2, -4);
 		spider = Spawn(typeof(nhenDown), 2, 4);
