@@ -70,9 +70,9 @@ public class Bom : MonoBehaviour
     {
         // The two opposite spins combine, so the net spin is rotationObject minus rotationObject1
         // per second and may go either way.
-        transform.RotateAround(transform.position, Vector3.forward,rotationObject * Time.fixedDeltaTime);
+        transform.RotateAround(transform.position, Vector3.forward,rotationObject * Time.deltaTime);
 
-        transform.RotateAround(transform.position, -Vector3.forward, rotationObject1* Time.fixedDeltaTime);
+        transform.RotateAround(transform.position, -Vector3.forward, rotationObject1* Time.deltaTime);
 
         if (transform.position.y < cameraTransform.position.y - 3)
         {

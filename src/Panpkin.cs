@@ -50,8 +50,8 @@ public class Panpkin : MonoBehaviour {
 
 	}
 	void Update () {
-		transform.RotateAround(transform.position,Vector3.forward,rotationObject*Time.fixedDeltaTime);
-		transform.RotateAround(transform.position,-Vector3.forward,rotationObject1*Time.fixedDeltaTime);
+		transform.RotateAround(transform.position,Vector3.forward,rotationObject*Time.deltaTime);
+		transform.RotateAround(transform.position,-Vector3.forward,rotationObject1*Time.deltaTime);
 		if(transform.position.y < cameraTransform.position.y-4){
 			Destroy(this.gameObject);
 		}
