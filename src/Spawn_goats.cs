@@ -10,22 +10,22 @@ public class Spawn_goats : MonoBehaviour {
 	public GameObject[] coin;
 
 	public Camera cam;
-	private float maxWidth;
+	private float maxHeight;
 	// Use this for initialization
 	void Start () {
 		if(cam == null){
 			cam = Camera.main;
 		}
 		Vector3 upperCorner = new Vector3(Screen.width, Screen.height, 0.0f);
-		Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
-		// Here maxWidth holds the half-height minus 1 unit, so ghosts stay vertically on screen.
-		maxWidth = targetWidth.y-1.0f;
+		Vector3 targetHeight = cam.ScreenToWorldPoint(upperCorner);
+		// maxHeight is the half-height minus 1 unit, so ghosts stay vertically on screen.
+		maxHeight = targetHeight.y-1.0f;
 		StartCoroutine (Spawn());
 	}
 	IEnumerator Spawn(){
 		while(true){
 			int randomIndex = Random.Range(0,coin.Length);
-			Vector3 spawnPosition = new Vector3(transform.position.x,Random.Range(-maxWidth,maxWidth),0);
+			Vector3 spawnPosition = new Vector3(transform.position.x,Random.Range(-maxHeight,maxHeight),0);
 			Quaternion spawnRotation = Quaternion.identity;
 			
 			// Gaps: 10 to 20 seconds below 3200, 5 to 9 up to 15100, and 2 to 5 beyond.

@@ -9,22 +9,22 @@ public class Spawn_wicth : MonoBehaviour {
 	public GameObject[] coin;
 	
 	public Camera cam;
-	private float maxWidth;
+	private float maxHeight;
 	// Use this for initialization
 	void Start () {
 		if(cam == null){
 			cam = Camera.main;
 		}
 		Vector3 upperCorner = new Vector3(Screen.width, Screen.height, 0.0f);
-		Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
-		maxWidth = targetWidth.y-1.0f;
+		Vector3 targetHeight = cam.ScreenToWorldPoint(upperCorner);
+		maxHeight = targetHeight.y-1.0f;
 		StartCoroutine (Spawn());
 	}
 	IEnumerator Spawn(){
 		yield return new WaitForSeconds(3.0f);
 		while(true){
 			int randomIndex = Random.Range(0,coin.Length);
-			Vector3 spawnPosition = new Vector3(transform.position.x,Random.Range(-maxWidth,maxWidth),0);
+			Vector3 spawnPosition = new Vector3(transform.position.x,Random.Range(-maxHeight,maxHeight),0);
 			Quaternion spawnRotation = Quaternion.identity;
 			
 			// Below 800 a witch takes 100 to 103 seconds, then 10 to 80, and from 8300 on 10 to
