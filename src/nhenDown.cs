@@ -9,23 +9,23 @@ public class nhenDown : MonoBehaviour {
 	public GameObject[] star;
 	public AudioClip Sound_fruitDeath;
 	private Transform cameraTransform;
-	private int speedChickenDown = 4;
+	private int speed = 4;
 	private float timedown = 5;
 	
 	void Start () {
 		cameraTransform = Camera.main.transform;
-		float getscale1  = Random.Range(-0.3f, 0.1f);
-		transform.localScale += new Vector3(getscale1,getscale1,0);
+		float getscale  = Random.Range(-0.3f, 0.1f);
+		transform.localScale += new Vector3(getscale,getscale,0);
 	}
 	void Update () {
 		// From timedown 5 it falls for 0.5 seconds (2 units at speed 4), hangs for 0.5 seconds,
 		// then rises from 1 second on.
 		timedown -= Time.deltaTime;
 		if(timedown > 4.5f){
-			transform.Translate(Vector3.down*speedChickenDown*Time.deltaTime);
+			transform.Translate(Vector3.down*speed*Time.deltaTime);
 		}
 		if(timedown < 4){
-			transform.Translate(Vector3.up*speedChickenDown*Time.deltaTime);
+			transform.Translate(Vector3.up*speed*Time.deltaTime);
 		}
 		if(transform.position.y > cameraTransform.position.y+4.5f){
 			Destroy(this.gameObject);
