@@ -96,9 +96,9 @@ public class Bom : MonoBehaviour
 
             AudioSource.PlayClipAtPoint(Sound_BomDeath, transform.position);
 
-            Vector3 paoPosition = transform.position;
-            Instantiate(ScreenScore, paoPosition, Quaternion.identity);
-            Instantiate(ScreenScore1, paoPosition, Quaternion.identity);
+            Vector3 createobj = transform.position;
+            Instantiate(ScreenScore, createobj, Quaternion.identity);
+            Instantiate(ScreenScore1, createobj, Quaternion.identity);
         }
     }
 }
